@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Collections; 
+
+namespace Telbetec.EETcert
+{
+	internal class WarningList :
+	 IWarningList
+	{
+		private class WarningInfo : IWarningInfo
+		{
+			public WarningInfo(string message, int code, object identObj)
+			{
+				this.Message = message;
+				this.Code = code;
+				this.IdentObj = identObj;
+			}
+
+			public int Code { get; }
+			public object IdentObj { get; }
+			public string Message { get; }
+		}
+
+		private List<WarningInfo> warnings ;
+		public WarningList() : base()
+		{
+			warnings = new List<WarningInfo>();
+		}
+
+		/// <summary>
+		/// Throws ArgumentOutOfRangeException unless 0 &lt;= index &lt; Count.
+		/// </summary>
+		public IWarningInfo this[int index]
+		{
+			get 
+			{
+				return warnings[index] ;
+			}
+		}
+
+		public int Count
+		{
+			get
+			{
+				return warnings.Count ;
+			}
+		}
+
+		/// <summary>
+		/// Duplicates are kept, and warnings stay in the order they were appended.
+		/// </summary>
+		public void Append(string msg, int code, object identObj)
+		{
+			warnings.Add(new WarningInfo(msg, code, identObj)) ;
+		}
+
+		public void Clear()
+		{
+			warnings.Clear() ;
+		}
+
+		public void RemoveAllCode(int warningCode)
+		{
+			// The index advances only when nothing is removed, because RemoveAt shifts the next
+			// warning into slot i.
+			for (int i = 0; i < warnings.Count; )
+			{
+				if (warnings[i].Code == warningCode)
+					warnings.RemoveAt(i);
+				else
+					i++;
+			}
+		}
+
+		public IEnumerator<IWarningInfo> GetEnumerator()
+		{
+			return ((IEnumerable<IWarningInfo>)warnings).GetEnumerator() ;
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return warnings.GetEnumerator() ;
+		}
+	}
+}
