@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Telbetec.EvsafenLib;
+using Telbetec.ElcommLib;
 using ExpHResult = System.UInt32;
 
 namespace Telbetec.EETcert {

@@ -3,8 +3,8 @@ using System.Collections;
 
 namespace Telbetec.EETcert
 {
-	internal class WarningList :
-	 IWarningList
+	internal class WarningCollection :
+	 IWarningCollection
 	{
 		private class WarningInfo : IWarningInfo
 		{
@@ -21,7 +21,7 @@ namespace Telbetec.EETcert
 		}
 
 		private List<WarningInfo> warnings ;
-		public WarningList() : base()
+		public WarningCollection() : base()
 		{
 			warnings = new List<WarningInfo>();
 		}
@@ -58,7 +58,7 @@ namespace Telbetec.EETcert
 			warnings.Clear() ;
 		}
 
-		public void RemoveAllCode(int warningCode)
+		public void RemoveAllByCode(int warningCode)
 		{
 			// The index advances only when nothing is removed, because RemoveAt shifts the next
 			// warning into slot i.
@@ -69,6 +69,22 @@ namespace Telbetec.EETcert
 				else
 					i++;
 			}
+		}
+
+		public bool RemoveSpecific(int warningCode, int startIndex, string text)
+		{
+			bool removed = false;
+			for (int i = startIndex; i < warnings.Count; )
+			{
+				if (warnings[i].Code == warningCode && warnings[i].Message.Contains(text))
+				{
+					warnings.RemoveAt(i);
+					removed = true;
+				}
+				else
+					i++;
+			}
+			return removed;
 		}
 
 		public IEnumerator<IWarningInfo> GetEnumerator()

@@ -11,10 +11,11 @@ namespace Telbetec.EETcert
 	/// Append and Clear are absent here, so holders of this interface can only read warnings or
 	/// remove them by code.
 	/// </summary>
-	interface IWarningList : System.Collections.Generic.IEnumerable<IWarningInfo>
+	interface IWarningCollection : System.Collections.Generic.IEnumerable<IWarningInfo>
 	{
 		int Count { get; }
 		IWarningInfo this[ int index ]{ get ; }
-		void RemoveAllCode(int warningCode) ;
+		void RemoveAllByCode(int warningCode) ;
+		bool RemoveSpecific(int warningCode, int startIndex, string text) ;
 	}
 }
