@@ -146,8 +146,9 @@ namespace Telbetec.ElcommLib {
                 return eGRetVal.WrongOrder;
             }
             var names = (columns ?? string.Empty).Split('\t');
-            var unknown = names.Where(name => name.Length > 0 && !register.HasColumn(table, name)).ToArray();
-            if (!names.Any(name => name.Length > 0 && register.HasColumn(table, name))) {
+            var given = names.Where(name => name.Length > 0).ToArray();
+            var unknown = given.Where(name => !register.HasColumn(table, name)).ToArray();
+            if (unknown.Length == given.Length) {
                 header = null;
                 return eGRetVal.UnknownAllHeaderItems;
             }
