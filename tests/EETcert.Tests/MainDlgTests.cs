@@ -1,5 +1,7 @@
 namespace Telbetec.EETcert.Tests {
     using System;
+    using System.Drawing;
+    using System.IO.Ports;
     using System.Reflection;
     using System.Windows.Forms;
     using Xunit;
@@ -11,6 +13,10 @@ namespace Telbetec.EETcert.Tests {
 
         private static object Operation(int flags) {
             return Enum.ToObject(typeof(MainDlg).GetNestedType("Operations", BindingFlags.NonPublic), flags);
+        }
+
+        private static T Field<T>(MainDlg dialog, string name) {
+            return (T)typeof(MainDlg).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
         }
 
         [Fact]
@@ -30,6 +36,67 @@ namespace Telbetec.EETcert.Tests {
             Assert.Equal("Chyba při programování EIČ", Call("GetOperationDescription", Operation(0x08)));
             Assert.Equal("Chyba při programování identifikačních údajů", Call("GetOperationDescription", Operation(0x08 | 0x10)));
             Assert.Equal(string.Empty, Call("GetOperationDescription", Operation(0)));
+        }
+
+        [Fact]
+        public void ChoosingACertificateFillsTheTaxIdOrShowsTheFileIsMissing() {
+            using (var dialog = new MainDlg()) {
+                dialog.Show();
+                var taxId = Field<TextBox>(dialog, "logoLine10");
+                var errorLabel = Field<Label>(dialog, "certificateErrorLabel");
+                Field<TextBox>(dialog, "certificateFile").Text = "Data/key.p12";
+                Assert.Equal("CZ12345678", taxId.Text);
+                Assert.Equal(Color.LightGreen, taxId.BackColor);
+                Assert.False(errorLabel.Visible);
+
+                Field<TextBox>(dialog, "certificateFile").Text = "Data/missing.p12";
+                Assert.True(errorLabel.Visible);
+                Assert.Equal("Soubor nebyl nalezen!", errorLabel.Text);
+                Assert.False(Field<Button>(dialog, "sendButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void FieldRulesColourWrongValuesAndBlockSending() {
+            using (var dialog = new MainDlg()) {
+                dialog.Show();
+                Field<TextBox>(dialog, "certificateFile").Text = "Data/key.p12";
+                var sendButton = Field<Button>(dialog, "sendButton");
+                var fields = new[] { "logoLine10", "logoLine11", "businessPremisesId" };
+                var wrong = new[] { "CZ12", "POK+1", "012" };
+                var right = new[] { "CZ1234567890", "POK 1/A", "42" };
+                for (var i = 0; i < fields.Length; i++) {
+                    Field<TextBox>(dialog, fields[i]).Text = right[i];
+                }
+                for (var i = 0; i < fields.Length; i++) {
+                    var field = Field<TextBox>(dialog, fields[i]);
+                    field.Text = wrong[i];
+                    Assert.Equal(Color.LightPink, field.BackColor);
+                    Assert.False(sendButton.Enabled);
+                    field.Text = right[i];
+                    Assert.NotEqual(Color.LightPink, field.BackColor);
+                }
+                Assert.Equal(Field<ComboBox>(dialog, "portName").SelectedIndex >= 0, sendButton.Enabled);
+            }
+        }
+
+        [Fact]
+        public void OnlyARightClickRescansThePorts() {
+            using (var dialog = new MainDlg()) {
+                dialog.Show();
+                var portName = Field<ComboBox>(dialog, "portName");
+                var mouseDown = typeof(MainDlg).GetMethod("Port_MouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                portName.Items.Clear();
+                mouseDown.Invoke(dialog, new object[] { portName, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                Assert.Empty(portName.Items);
+
+                mouseDown.Invoke(dialog, new object[] { portName, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0) });
+                var ports = SerialPort.GetPortNames();
+                var listed = new object[portName.Items.Count];
+                portName.Items.CopyTo(listed, 0);
+                Assert.Equal<object>(ports, listed);
+                Assert.Equal(ports.Length == 0, Field<Label>(dialog, "noPortFoundLabel").Visible);
+            }
         }
     }
 }
