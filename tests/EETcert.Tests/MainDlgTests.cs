@@ -23,7 +23,7 @@ namespace Telbetec.EETcert.Tests {
         public void StartListsTheLibrarysRegisterTypesAndSelectsTheFirst() {
             using (var dialog = new MainDlg()) {
                 dialog.Show();
-                var ecrType = (ComboBox)typeof(MainDlg).GetField("ecrType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                var ecrType = Field<ComboBox>(dialog, "ecrType");
                 Assert.Equal(new[] { "Euro 50i", "Euro 150i", "Euro 80B" }, new[] { ecrType.Items[0].ToString(), ecrType.Items[1].ToString(), ecrType.Items[2].ToString() });
                 Assert.Equal(3, ecrType.Items.Count);
                 Assert.Equal(0, ecrType.SelectedIndex);
@@ -44,12 +44,13 @@ namespace Telbetec.EETcert.Tests {
                 dialog.Show();
                 var taxId = Field<TextBox>(dialog, "logoLine10");
                 var errorLabel = Field<Label>(dialog, "certificateErrorLabel");
-                Field<TextBox>(dialog, "certificateFile").Text = "Data/key.p12";
+                var certificateFile = Field<TextBox>(dialog, "certificateFile");
+                certificateFile.Text = "Data/key.p12";
                 Assert.Equal("CZ12345678", taxId.Text);
                 Assert.Equal(Color.LightGreen, taxId.BackColor);
                 Assert.False(errorLabel.Visible);
 
-                Field<TextBox>(dialog, "certificateFile").Text = "Data/missing.p12";
+                certificateFile.Text = "Data/missing.p12";
                 Assert.True(errorLabel.Visible);
                 Assert.Equal("Soubor nebyl nalezen!", errorLabel.Text);
                 Assert.False(Field<Button>(dialog, "sendButton").Enabled);
