@@ -17,32 +17,36 @@ namespace Telbetec.EETcert {
 
         public EcrComm(string countryCode, eCashRegisterUID ecrId, string port) {
             ecr = new CCommLib();
+            warnings = new WarningCollection();
 
-            var result = ecr.Initialize(countryCode);
-            if (IsError(result)) {
-                throw GetError(result);
-            }
+            try {
+                var result = ecr.Initialize(countryCode);
+                if (IsError(result)) {
+                    throw GetError(result);
+                }
 
-            result = ecr.SetActiveCashRegister(ecrId);
-            if (IsError(result)) {
-                throw GetError(result);
-            }
+                result = ecr.SetActiveCashRegister(ecrId);
+                if (IsError(result)) {
+                    throw GetError(result);
+                }
 
 #pragma warning disable CA1062 // Validate arguments of public methods
-            result = ecr.SetConfigValue("port", port);
-            if (IsError(result)) {
-                throw GetError(result);
-            }
+                result = ecr.SetConfigValue("port", port);
+                if (IsError(result)) {
+                    throw GetError(result);
+                }
 #pragma warning restore CA1062 // Validate arguments of public methods
 
-            // Connect runs only after the country, active register and port have been set, because
-            // it uses them.
-            result = ecr.Connect(string.Empty, string.Empty);
-            if (IsError(result)) {
-                throw GetError(result);
+                // Connect runs only after the country, active register and port have been set,
+                // because it uses them.
+                result = ecr.Connect(string.Empty, string.Empty);
+                if (IsError(result)) {
+                    throw GetError(result);
+                }
+            } catch {
+                ecr.Dispose();
+                throw;
             }
-
-            warnings = new WarningCollection();
         }
 
         private string GetErrorMessage(eGRetVal result) {
