@@ -286,7 +286,7 @@ namespace Telbetec.EETcert {
             }
             catch {
                 if (repeat) {
-                    this.BeginInvoke(new MethodInvoker(() => Disable(control, false)));
+                    this.BeginInvoke(new MethodInvoker(() => Enable(control, false)));
                 }
             }
         }

@@ -81,6 +81,31 @@ namespace Telbetec.EETcert.Tests {
             }
         }
 
+        private sealed class ThrowingOnceLabel : Label {
+            public bool ThrowOnce;
+
+            protected override void OnEnabledChanged(EventArgs e) {
+                if (ThrowOnce) {
+                    ThrowOnce = false;
+                    throw new InvalidOperationException();
+                }
+                base.OnEnabledChanged(e);
+            }
+        }
+
+        [Fact]
+        public void ShowingAControlWhoseFirstChangeThrowsIsRetriedLater() {
+            using (var dialog = new MainDlg()) {
+                dialog.Show();
+                var label = new ThrowingOnceLabel { Enabled = false, Visible = false, ThrowOnce = true };
+                dialog.Controls.Add(label);
+                typeof(MainDlg).GetMethod("Enable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { label, true });
+                Application.DoEvents();
+                Assert.True(label.Enabled);
+                Assert.True(label.Visible);
+            }
+        }
+
         [Fact]
         public void OnlyARightClickRescansThePorts() {
             using (var dialog = new MainDlg()) {
