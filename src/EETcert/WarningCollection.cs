@@ -89,7 +89,8 @@ namespace Telbetec.EETcert
 
 		public IEnumerator<IWarningInfo> GetEnumerator()
 		{
-			return ((IEnumerable<IWarningInfo>)warnings).GetEnumerator() ;
+			foreach (WarningInfo warning in warnings)
+				yield return warning ;
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
