@@ -20,7 +20,7 @@ namespace Telbetec.EETcert {
         public static CertificateKeyPair Load(string fileName) {
             try {
                 return Load(fileName, null);
-            } catch (CryptographicException ex) when (ex.GetHResult() == unchecked((uint)-2147024810)) {
+            } catch (CryptographicException ex) when (ex.GetHResult() == 0x80070056u) {
                 throw new MissingPasswordException(ex);
             }
         }

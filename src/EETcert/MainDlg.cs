@@ -7,7 +7,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Telbetec.ElcommLib;
-using ExpHResult = System.UInt32;
 
 namespace Telbetec.EETcert {
     [SuppressMessage("Gendarme.Rules.Maintainability",
@@ -407,7 +406,7 @@ namespace Telbetec.EETcert {
                          "'Caption' (program defined text) and in 'TextBox' it is value " +
                          "given by user.")]
         Boolean Validate(TextBox textControl, String pattern) {
-            var text = textControl?.Text ?? null;
+            var text = textControl?.Text;
             if (String.IsNullOrEmpty(text)) {
                 if (textControl != null) {
                     textControl.BackColor = SystemColors.GradientInactiveCaption;
