@@ -35,7 +35,7 @@ namespace Telbetec.EETcert {
         }
 
         IEnumerator IEnumerable.GetEnumerator() {
-            return (IEnumerator)messages.GetEnumerator();
+            return messages.GetEnumerator();
         }
 
     }

@@ -21,7 +21,7 @@ namespace Telbetec.EETcert
 		}
 
 		private List<WarningInfo> warnings ;
-		public WarningCollection() : base()
+		public WarningCollection()
 		{
 			warnings = new List<WarningInfo>();
 		}
