@@ -27,7 +27,7 @@ namespace Telbetec.EETcert {
         /// Null until a certificate with a private key has loaded, and reset to null after any load
         /// failure. When a password is still needed, SendButton_Click loads it on demand.
         /// </summary>
-        CertificateKeyPair cerdData;
+        CertificateKeyPair certData;
         bool passwordRequested;
         readonly CCommLib ecr;
 
@@ -35,7 +35,7 @@ namespace Telbetec.EETcert {
 
             InitializeComponent();
 
-            this.cerdData = null;
+            this.certData = null;
             this.passwordRequested = false;
 
             this.ecr = new CCommLib();
@@ -159,14 +159,14 @@ namespace Telbetec.EETcert {
                 if (String.IsNullOrWhiteSpace(fileName)) {
                     this.Disable(this.certificateErrorLabel);
                 } else if (File.Exists(fileName)) {
-                    this.cerdData = CertificateKeyPair.Load(fileName);
+                    this.certData = CertificateKeyPair.Load(fileName);
                     // A successful load means no password is needed, which hides the password
                     // controls.
                     this.PasswordRequested = false;
-                    if (!this.cerdData.HasPrivateKey) {
+                    if (!this.certData.HasPrivateKey) {
                         this.certificateErrorLabel.Text = "Soubor neobsahuje soukromý klíč.";
                         this.Enable(this.certificateErrorLabel);
-                        // Thrown on purpose so the general catch below clears cerdData and shows
+                        // Thrown on purpose so the general catch below clears certData and shows
                         // the message. The label stays visible, which also blocks sending.
                         throw new InvalidDataException("Soubor neobsahuje soukromý klíč.");
                     }
@@ -176,11 +176,11 @@ namespace Telbetec.EETcert {
                 }
             }
             catch (MissingPasswordException /*exp*/) {
-                this.cerdData = null;
+                this.certData = null;
                 this.PasswordRequested = true;
             }
             catch (Exception exp) {
-                this.cerdData = null;
+                this.certData = null;
                 this.PasswordRequested = false;
                 MessageBox.Show(exp.Message.Trim(), "Chyba!",
                                 MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -312,7 +312,7 @@ namespace Telbetec.EETcert {
             if (this.passwordRequested) {
                 sendPosible = pswdPosible;
             } else {
-                sendPosible = (this.cerdData != null);
+                sendPosible = (this.certData != null);
             }
             // A visible certificate error always blocks sending, even if an earlier certificate is
             // still loaded.
@@ -483,12 +483,12 @@ namespace Telbetec.EETcert {
             try {
                 // A password-protected certificate is loaded only now, with the typed password. A
                 // wrong password ends in the 0x80070056 catch below.
-                if (this.PasswordRequested && (this.cerdData == null)) {
-                    this.cerdData = CertificateKeyPair.Load(this.certificateFile.Text,
+                if (this.PasswordRequested && (this.certData == null)) {
+                    this.certData = CertificateKeyPair.Load(this.certificateFile.Text,
                                                             this.certificatePassword.Text);
                 }
-                var cert = this.cerdData.GetCertificate();
-                var key = this.cerdData.GetPrivateKey();
+                var cert = this.certData.GetCertificate();
+                var key = this.certData.GetPrivateKey();
 
                 IWarningCollection collection;
                 using (var ecrComm = new EcrComm(countryCode, this.GetEcrType(), this.GetPortName())) {
